@@ -15,6 +15,71 @@ namespace encoder
 {
     public partial class Encoder : Form
     {
+        private HttpDownloader httpDownloader;
+        private string sv_name;
+        private string domain;
+        private string host_proxy;
+        private string port_proxy;
+        private string user_proxy;
+        private string password_proxy;
+        private int max_task_encoder = 3;
+        private int numberEncoder = 0;
+        private int numberStorage = 0;
+        private int reset_r2 = 0;
+        private int status_download = 0;
+        private int count_g1 = 0, count_g2 = 0, count_g3 = 0;
+
+        private int processStatus1 = 0;
+        private int status_encoder480_1 = 0, status_encoder720_1 = 0, status_encoder1080_1 = 0;
+        private int horizontal_1 = 0;
+        private string bitVideo_1 = "";
+        private int duration_1 = 0;
+        private string originVideo1 = "no";
+        private string videoID1 = "no";
+        private string format1 = "mp4";
+        private string svUpload1 = "no";
+        private string urlDownload1 = "no";
+        private string urlUpload480_1 = "no", urlUpload720_1 = "no", urlUpload1080_1 = "no";
+        private string path480_1 = "0", path720_1 = "0", path1080_1 = "0";
+        private string sv_google_480_1 = "0", sv_google_720_1 = "0", sv_google_1080_1 = "0";
+        private int reset_file_1 = 0;
+        private int checkFile1 = 0;
+        private int restartFile1 = 0;
+        private int precentDownload_1 = 0;
+
+        private int processStatus2 = 0;
+        private int status_encoder480_2 = 0, status_encoder720_2 = 0, status_encoder1080_2 = 0;
+        private int horizontal_2 = 0;
+        private string bitVideo_2 = "";
+        private int duration_2 = 0;
+        private string originVideo2 = "no";
+        private string videoID2 = "no";
+        private string format2 = "mp4";
+        private string svUpload2 = "no";
+        private string urlDownload2 = "no";
+        private string urlUpload480_2 = "no", urlUpload720_2 = "no", urlUpload1080_2 = "no";
+        private string path480_2 = "0", path720_2 = "0", path1080_2 = "0";
+        private string sv_google_480_2 = "0", sv_google_720_2 = "0", sv_google_1080_2 = "0";
+        private int reset_file_2 = 0;
+        private int checkFile2 = 0;
+        private int restartFile2 = 0;
+        private int precentDownload_2 = 0;
+
+        public Encoder()
+        {
+            InitializeComponent();
+        }
+
+        private void Encoder_Load(object sender, EventArgs e)
+        {
+            getName();
+            getProxy();
+            getDomain();
+            // Downloads are written into origin and encodes into encoder.
+            Directory.CreateDirectory("origin");
+            Directory.CreateDirectory("encoder");
+        }
+
         /// <summary>
         /// Reports a finished copy for one slot and quality to the management host named by sv.
         /// Success sets status 12 ("Finish"), while every failure path, including non-success
