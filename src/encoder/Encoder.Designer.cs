@@ -92,6 +92,7 @@ namespace encoder
             this.statusDownload = new System.Windows.Forms.Timer(this.components);
             this.EncoderNumber = new System.Windows.Forms.Timer(this.components);
             this.TaskStorage = new System.Windows.Forms.Timer(this.components);
+            this.timer_process = new System.Windows.Forms.Timer(this.components);
             this.reset_count_google = new System.Windows.Forms.Timer(this.components);
             this.check_upload = new System.Windows.Forms.Timer(this.components);
             this.check_upload_720_1 = new System.Windows.Forms.Timer(this.components);
@@ -655,6 +656,12 @@ namespace encoder
             this.TaskStorage.Interval = 1000;
             this.TaskStorage.Tick += new System.EventHandler(this.TaskStorage_Tick);
             // 
+            // timer_process
+            // 
+            this.timer_process.Enabled = true;
+            this.timer_process.Interval = 1000;
+            this.timer_process.Tick += new System.EventHandler(this.timer_process_Tick);
+            // 
             // reset_count_google
             // 
             this.reset_count_google.Enabled = true;
@@ -852,6 +859,7 @@ namespace encoder
         private System.Windows.Forms.Timer statusDownload;
         private System.Windows.Forms.Timer EncoderNumber;
         private System.Windows.Forms.Timer TaskStorage;
+        private System.Windows.Forms.Timer timer_process;
         private System.Windows.Forms.Timer reset_count_google;
         private System.Windows.Forms.Timer check_upload;
         private System.Windows.Forms.Timer check_upload_720_1;

@@ -10,6 +10,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using AltoHttp;
 using System.Net;
+using System.Diagnostics;
 
 namespace encoder
 {
@@ -981,6 +982,283 @@ namespace encoder
                 {
                     status_download = processStatus1 = checkFile1 = 0;
                 }
+            }
+        }
+
+        /// <summary>
+        /// Drives slot 1 and then slot 2: fetch a video when the slot and the download are free,
+        /// encode it once downloaded, and upload each copy that is encoded.
+        /// </summary>
+        private void timer_process_Tick(object sender, EventArgs e)
+        {
+            for (int file = 1; file <= 2; file++)
+            {
+                FetchVideo(file);
+                EncodeFile(file);
+                UploadFile(file);
+            }
+        }
+
+        private void FetchVideo(int file)
+        {
+            int processStatus = file == 1 ? processStatus1 : processStatus2;
+            if (processStatus == 0 && status_download == 0)
+            {
+                if (file == 1) processStatus1 = 1; else processStatus2 = 1;
+                status_download = 1;
+                _ = GetVideo(file);
+            }
+        }
+
+        /// <summary>
+        /// Asks the management host for a video for one slot. A valid URL is downloaded into
+        /// origin; one that is not there is reported and the slot is cleared. "no" and failures
+        /// are only logged, and checkDownFile1_Tick or checkDownFile2_Tick frees the slot.
+        /// </summary>
+        public async Task GetVideo(int file)
+        {
+            string url = "https://mgrencoder.videohost.example/getVideoEncoder?name=g" + sv_name;
+
+            var proxy = new WebProxy
+            {
+                Address = new Uri($"http://{host_proxy}:{port_proxy}"),
+                BypassProxyOnLocal = false,
+                UseDefaultCredentials = false,
+                Credentials = new NetworkCredential(userName: user_proxy ?? "", password: password_proxy ?? ""),
+            };
+
+            var httpClientHandler = new HttpClientHandler
+            {
+                Proxy = proxy,
+                UseProxy = true
+            };
+            using (var client = new HttpClient(httpClientHandler))
+            {
+                client.Timeout = TimeSpan.FromSeconds(300);
+                try
+                {
+                    HttpResponseMessage response = await client.GetAsync(url);
+                    if (!response.IsSuccessStatusCode)
+                    {
+                        Console.WriteLine("Yêu cầu không thành công. Status code");
+                        return;
+                    }
+                    JObject jsonObject = JObject.Parse(await response.Content.ReadAsStringAsync());
+                    string videoID = jsonObject["videoID"]?.ToString();
+                    string originVideo = jsonObject["originVideo"]?.ToString();
+                    string urlDownload = jsonObject["url"]?.ToString();
+                    string sv = jsonObject["sv"]?.ToString();
+                    if (videoID == "no")
+                    {
+                        Console.WriteLine("No video to encode");
+                        return;
+                    }
+                    if (file == 1)
+                    {
+                        videoID1 = lbl_videoid_1.Text = videoID;
+                        originVideo1 = lbl_originvideo_1.Text = originVideo;
+                        urlDownload1 = lblUrlDownload.Text = urlDownload;
+                        svUpload1 = sv;
+                    }
+                    else
+                    {
+                        videoID2 = lbl_videoid_2.Text = videoID;
+                        originVideo2 = lbl_originvideo_2.Text = originVideo;
+                        urlDownload2 = lblUrlDownload1.Text = urlDownload;
+                        svUpload2 = sv;
+                    }
+                    if (await IsUrlValid(urlDownload))
+                    {
+                        httpDownloader = new HttpDownloader(urlDownload, "origin\\" + originVideo + ".mp4");
+                        if (file == 1)
+                        {
+                            httpDownloader.DownloadCompleted += HttpDownloader_DownloadCompleted;
+                            httpDownloader.ProgressChanged += HttpDownloader_ProgressChanged;
+                        }
+                        else
+                        {
+                            httpDownloader.DownloadCompleted += HttpDownloader_DownloadCompleted1;
+                            httpDownloader.ProgressChanged += HttpDownloader_ProgressChanged1;
+                        }
+                        httpDownloader.Start();
+                    }
+                    else
+                    {
+                        await callFailed(originVideo, videoID);
+                        status_download = 0;
+                        if (file == 1) reset_file_1 = 1; else reset_file_2 = 1;
+                    }
+                }
+                catch (TaskCanceledException ex)
+                {
+                    Console.WriteLine("Yêu cầu vượt quá thời gian chờ: " + ex.Message);
+                }
+                catch (Exception ex)
+                {
+                    Console.WriteLine("Lỗi không xác định: " + ex.Message);
+                }
+            }
+        }
+
+        /// <summary>
+        /// The statuses of one slot's 480, 720 and 1080 copies, in that order.
+        /// </summary>
+        private int[] StatusEncoder(int file)
+        {
+            return file == 1
+                ? new[] { status_encoder480_1, status_encoder720_1, status_encoder1080_1 }
+                : new[] { status_encoder480_2, status_encoder720_2, status_encoder1080_2 };
+        }
+
+        private void EncodeFile(int file)
+        {
+            if ((file == 1 ? processStatus1 : processStatus2) != 2) return;
+            int[] qualities = { 480, 720, 1080 };
+            int[] status = StatusEncoder(file);
+            for (int i = 0; i < 3; i++)
+            {
+                if (status[i] == 0 && numberEncoder < max_task_encoder)
+                {
+                    status[i] = 1;
+                    _ = EncodeVideo(qualities[i], file);
+                }
+            }
+            if (Array.TrueForAll(status, s => s != 0 && s != 1))
+            {
+                if (file == 1) processStatus1 = 10; else processStatus2 = 10;
+            }
+        }
+
+        /// <summary>
+        /// Encodes origin\{originVideo}.mp4 to encoder\{originVideo}{quality}.mp4 with ffmpeg off
+        /// the UI thread. Exit code 0 gives status 2 (waiting for an upload); any other gives 10
+        /// and reports the video as failed.
+        /// </summary>
+        private async Task EncodeVideo(int quality, int file)
+        {
+            string originVideo = file == 1 ? originVideo1 : originVideo2;
+            string videoID = file == 1 ? videoID1 : videoID2;
+            UpdateEncoder(quality, file, "Encoding", Color.Empty, 1);
+            numberEncoder++;
+            int exitCode = await Task.Run(() =>
+            {
+                ProcessStartInfo psInfo = new ProcessStartInfo();
+                psInfo.FileName = "ffmpeg_dradavex.exe";
+                psInfo.UseShellExecute = false;
+                psInfo.RedirectStandardOutput = true;
+                psInfo.RedirectStandardInput = false;
+                psInfo.CreateNoWindow = false;
+                psInfo.Arguments = string.Format("-i \"origin\\{0}.mp4\" -vcodec libx264 -vf scale=-2:{1} -crf 22 -y \"encoder\\{0}{1}.mp4\"", originVideo, quality);
+                using (Process p = Process.Start(psInfo))
+                {
+                    Console.WriteLine(p.StandardOutput.ReadToEnd());
+                    p.WaitForExit();
+                    return p.ExitCode;
+                }
+            });
+            numberEncoder--;
+            if (exitCode == 0)
+            {
+                UpdateEncoder(quality, file, "Finish", Color.Green, 2);
+            }
+            else
+            {
+                UpdateEncoder(quality, file, "Error", Color.Red, 10);
+                await callFailed(originVideo, videoID);
+            }
+        }
+
+        /// <summary>
+        /// Sets the encoder label and the numeric status for a slot and quality, as UpdateStatus
+        /// does for the storage label.
+        /// </summary>
+        private void UpdateEncoder(int quality, int numberFile, string statusText, Color color, int statusCode)
+        {
+            if (quality == 480 && numberFile == 1)
+            {
+                lblEncoder480.Text = statusText;
+                lblEncoder480.BackColor = color;
+                status_encoder480_1 = statusCode;
+                lbl_status_480_1.Text = status_encoder480_1.ToString();
+            }
+            else if (quality == 720 && numberFile == 1)
+            {
+                lblEncoder720.Text = statusText;
+                lblEncoder720.BackColor = color;
+                status_encoder720_1 = statusCode;
+                lbl_status_720_1.Text = status_encoder720_1.ToString();
+            }
+            else if (quality == 1080 && numberFile == 1)
+            {
+                lblEncoder1080.Text = statusText;
+                lblEncoder1080.BackColor = color;
+                status_encoder1080_1 = statusCode;
+                lbl_status_1080_1.Text = status_encoder1080_1.ToString();
+            }
+            else if (quality == 480 && numberFile == 2)
+            {
+                lblEncoder480_1.Text = statusText;
+                lblEncoder480_1.BackColor = color;
+                status_encoder480_2 = statusCode;
+                lbl_status_480_2.Text = status_encoder480_2.ToString();
+            }
+            else if (quality == 720 && numberFile == 2)
+            {
+                lblEncoder720_1.Text = statusText;
+                lblEncoder720_1.BackColor = color;
+                status_encoder720_2 = statusCode;
+                lbl_status_720_2.Text = status_encoder720_2.ToString();
+            }
+            else if (quality == 1080 && numberFile == 2)
+            {
+                lblEncoder1080_1.Text = statusText;
+                lblEncoder1080_1.BackColor = color;
+                status_encoder1080_2 = statusCode;
+                lbl_status_1080_2.Text = status_encoder1080_2.ToString();
+            }
+        }
+
+        private void UploadFile(int file)
+        {
+            int[] qualities = { 480, 720, 1080 };
+            int[] status = StatusEncoder(file);
+            for (int i = 0; i < 3; i++)
+            {
+                if (status[i] == 2) _ = UploadVideo(qualities[i], file);
+            }
+        }
+
+        /// <summary>
+        /// Asks for a storage server and posts one copy to it. The quality's upload timer puts the
+        /// copy back to 2 if it has not been stored by the time it fires.
+        /// </summary>
+        private async Task UploadVideo(int quality, int file)
+        {
+            int i = quality == 480 ? 0 : quality == 720 ? 1 : 2;
+            UpdateStatus(quality, file, "Uploading", Color.Empty, 3);
+            numberStorage++;
+            (file == 1
+                ? new[] { check_upload, check_upload_720_1, check_upload_1080_1 }
+                : new[] { check_upload_480_2, check_upload_720_2, check_upload_1080_2 })[i].Enabled = true;
+            await GetStorage(quality, file);
+            string urlUpload = (file == 1
+                ? new[] { urlUpload480_1, urlUpload720_1, urlUpload1080_1 }
+                : new[] { urlUpload480_2, urlUpload720_2, urlUpload1080_2 })[i];
+            string path = (file == 1
+                ? new[] { path480_1, path720_1, path1080_1 }
+                : new[] { path480_2, path720_2, path1080_2 })[i];
+            if (urlUpload == "no")
+            {
+                UpdateStatus(quality, file, "Error", Color.Red, 2);
+                numberStorage--;
+            }
+            else if (file == 1)
+            {
+                postFileStorage(videoID1, originVideo1, quality, urlUpload, path, file);
+            }
+            else
+            {
+                postFileStorage(videoID2, originVideo2, quality, urlUpload, path, file);
             }
         }
     }
