@@ -45,10 +45,14 @@ namespace encoder.Tests
             Get<Button>(form, button).PerformClick();
         }
 
+        public static T Field<T>(Form form, string name)
+        {
+            return (T)form.GetType().GetField(name, Private).GetValue(form);
+        }
+
         public static void Tick(Form form, string timer)
         {
-            var t = (Timer)form.GetType().GetField(timer, Private).GetValue(form);
-            typeof(Timer).GetMethod("OnTick", Private).Invoke(t, new object[] { EventArgs.Empty });
+            typeof(Timer).GetMethod("OnTick", Private).Invoke(Field<Timer>(form, timer), new object[] { EventArgs.Empty });
         }
 
         // Pumps the form's messages until done holds, or fails after the given seconds.
