@@ -1229,8 +1229,8 @@ namespace encoder
         }
 
         /// <summary>
-        /// Asks for a storage server and posts one copy to it. The quality's upload timer puts the
-        /// copy back to 2 if it has not been stored by the time it fires.
+        /// Asks for a storage server and posts one copy to it, with the quality's upload timer
+        /// enabled to watch for an upload that stalls.
         /// </summary>
         private async Task UploadVideo(int quality, int file)
         {
