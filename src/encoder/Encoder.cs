@@ -1131,8 +1131,8 @@ namespace encoder
 
         /// <summary>
         /// Encodes origin\{originVideo}.mp4 to encoder\{originVideo}{quality}.mp4 with ffmpeg off
-        /// the UI thread. Exit code 0 gives status 2 (waiting for an upload); any other gives 10
-        /// and reports the video as failed.
+        /// the UI thread. Exit code 0 gives status 2 (waiting for an upload); any other, or an
+        /// encoder that does not start, gives 10 and reports the video as failed.
         /// </summary>
         private async Task EncodeVideo(int quality, int file)
         {
@@ -1149,11 +1149,19 @@ namespace encoder
                 psInfo.RedirectStandardInput = false;
                 psInfo.CreateNoWindow = false;
                 psInfo.Arguments = string.Format("-i \"origin\\{0}.mp4\" -vcodec libx264 -vf scale=-2:{1} -crf 22 -y \"encoder\\{0}{1}.mp4\"", originVideo, quality);
-                using (Process p = Process.Start(psInfo))
+                try
                 {
-                    Console.WriteLine(p.StandardOutput.ReadToEnd());
-                    p.WaitForExit();
-                    return p.ExitCode;
+                    using (Process p = Process.Start(psInfo))
+                    {
+                        Console.WriteLine(p.StandardOutput.ReadToEnd());
+                        p.WaitForExit();
+                        return p.ExitCode;
+                    }
+                }
+                catch (Exception ex)
+                {
+                    Console.WriteLine("Encoder did not start: " + ex.Message);
+                    return -1;
                 }
             });
             numberEncoder--;

@@ -47,7 +47,7 @@ namespace Encoder
         public void UpdateStatus(int value)
         {
             encodeProgress.Value = value;
-            // Controls come back only after the last file, not after each one.
+            // Controls come back only after the last file or a failure, not after each one.
             if (encodeProgress.Value == encodeProgress.Maximum)
             {
 
@@ -133,6 +133,14 @@ namespace Encoder
                 }
             });
             t.Start();
+            // An encoder that is missing or fails to start ends the task: the error is shown and
+            // the bar is filled, so the form takes drops again.
+            t.ContinueWith(failed =>
+            {
+                Console.WriteLine(failed.Exception);
+                progressLabel.Invoke(new UpdateLabelHandler(UpdateLabel), failed.Exception.InnerException.Message);
+                encodeProgress.Invoke(new UpdateStatusHandler(UpdateStatus), files.Length);
+            }, TaskContinuationOptions.OnlyOnFaulted);
         }
 
         private void label2_Click(object sender, EventArgs e)

@@ -78,6 +78,23 @@ namespace encoder.Tests
             }
         }
 
+        [Fact]
+        public void A_missing_encoder_fails_the_encodes_and_the_slot_clears()
+        {
+            Ui.Folder("33", Host.Proxy);
+            string video = Host.Video();
+            Ui.WithoutEncoder(() =>
+            {
+                using (Encoder form = Ui.Show())
+                {
+                    Ui.WaitFor(() => Host.Failed(video).Count == 3 && Ui.Get<Label>(form, "lbl_videoid_1").Text == "...", 60, "the failures");
+                    Assert.Equal(0, Ui.Field<int>(form, "numberEncoder"));
+                    Assert.True(Cleared(form, video));
+                    Assert.Empty(Host.Uploads(video));
+                }
+            });
+        }
+
         // Slot 1 with a real video whose three copies are stored, held there by stopping Reset_file.
         static Encoder HoldStoredSlot(string name, out string video)
         {

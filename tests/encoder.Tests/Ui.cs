@@ -67,6 +67,15 @@ namespace encoder.Tests
             }
         }
 
+        // Runs body with ffmpeg_dradavex.exe off PATH, as on a machine without the encoder.
+        public static void WithoutEncoder(Action body)
+        {
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", "/usr/bin:/bin");
+            try { body(); }
+            finally { Environment.SetEnvironmentVariable("PATH", path); }
+        }
+
         public static string Run(string program, string arguments)
         {
             var info = new ProcessStartInfo(program, arguments) { UseShellExecute = false, RedirectStandardOutput = true };
