@@ -140,17 +140,17 @@ namespace encoder
 
         private void check_upload_Tick(object sender, EventArgs e)
         {
-            int abc = 0;
-            if (status_encoder480_1 == 3) abc++;
-            if (status_encoder720_1 == 3) abc++;
-            if (status_encoder1080_1 == 3) abc++;
-            if (status_encoder480_2 == 3) abc++;
-            if (status_encoder720_2 == 3) abc++;
-            if (status_encoder1080_2 == 3) abc++;
+            int uploading = 0;
+            if (status_encoder480_1 == 3) uploading++;
+            if (status_encoder720_1 == 3) uploading++;
+            if (status_encoder1080_1 == 3) uploading++;
+            if (status_encoder480_2 == 3) uploading++;
+            if (status_encoder720_2 == 3) uploading++;
+            if (status_encoder1080_2 == 3) uploading++;
 
             // Recounts from scratch every tick, so the decrements made by the retry buttons and
             // upload checks last only until the next tick of this timer.
-            this.numberStorage = abc;
+            this.numberStorage = uploading;
         }
 
         private void check_upload_720_1_Tick(object sender, EventArgs e)
@@ -239,10 +239,10 @@ namespace encoder
         {
             using (StreamWriter writer = new StreamWriter("domain.txt"))
             {
-                string txt_domain1 = txt_domain.Text;
-                writer.WriteLine(txt_domain1);
+                string domainText = txt_domain.Text;
+                writer.WriteLine(domainText);
 
-                if (!string.IsNullOrEmpty(txt_domain1))
+                if (!string.IsNullOrEmpty(domainText))
                 {
                     domain = txt_domain.Text;
                     domain = domain.Replace("https://", "");

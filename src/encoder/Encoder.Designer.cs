@@ -29,7 +29,7 @@ namespace encoder
             this.btn_save_domain = new System.Windows.Forms.Button();
             this.lblNumberEncoder = new System.Windows.Forms.Label();
             this.lblTaskStorage = new System.Windows.Forms.Label();
-            this.button1 = new System.Windows.Forms.Button();
+            this.btn_reset_storage = new System.Windows.Forms.Button();
             this.lblStatusDownload = new System.Windows.Forms.Label();
             this.lbl_reset_r2 = new System.Windows.Forms.Label();
             this.progressBar = new System.Windows.Forms.ProgressBar();
@@ -216,13 +216,13 @@ namespace encoder
             this.lblTaskStorage.Name = "lblTaskStorage";
             this.lblTaskStorage.Text = "0";
             // 
-            // button1
+            // btn_reset_storage
             // 
-            this.button1.AutoSize = true;
-            this.button1.Location = new System.Drawing.Point(100, 44);
-            this.button1.Name = "button1";
-            this.button1.Text = "Reset storage count";
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.btn_reset_storage.AutoSize = true;
+            this.btn_reset_storage.Location = new System.Drawing.Point(100, 44);
+            this.btn_reset_storage.Name = "btn_reset_storage";
+            this.btn_reset_storage.Text = "Reset storage count";
+            this.btn_reset_storage.Click += new System.EventHandler(this.btn_reset_storage_Click);
             // 
             // lblStatusDownload
             // 
@@ -757,7 +757,7 @@ namespace encoder
             this.Controls.Add(this.progressBar);
             this.Controls.Add(this.lbl_reset_r2);
             this.Controls.Add(this.lblStatusDownload);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.btn_reset_storage);
             this.Controls.Add(this.lblTaskStorage);
             this.Controls.Add(this.lblNumberEncoder);
             this.Controls.Add(this.btn_save_domain);
@@ -796,7 +796,7 @@ namespace encoder
         private System.Windows.Forms.Button btn_save_domain;
         private System.Windows.Forms.Label lblNumberEncoder;
         private System.Windows.Forms.Label lblTaskStorage;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button btn_reset_storage;
         private System.Windows.Forms.Label lblStatusDownload;
         private System.Windows.Forms.Label lbl_reset_r2;
         private System.Windows.Forms.ProgressBar progressBar;

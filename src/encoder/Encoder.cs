@@ -46,7 +46,7 @@ namespace encoder
         private int reset_file_1 = 0;
         private int checkFile1 = 0;
         private int restartFile1 = 0;
-        private int precentDownload_1 = 0;
+        private int percentDownload_1 = 0;
 
         private int processStatus2 = 0;
         private int status_encoder480_2 = 0, status_encoder720_2 = 0, status_encoder1080_2 = 0;
@@ -64,7 +64,7 @@ namespace encoder
         private int reset_file_2 = 0;
         private int checkFile2 = 0;
         private int restartFile2 = 0;
-        private int precentDownload_2 = 0;
+        private int percentDownload_2 = 0;
 
         public Encoder()
         {
@@ -544,8 +544,8 @@ namespace encoder
         private void HttpDownloader_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
             // The percentage is truncated to an int for both the progress bar and
-            // precentDownload_1, so 99.9 shows as 99.
-            precentDownload_1 = progressBar.Value = (int)e.Progress;
+            // percentDownload_1, so 99.9 shows as 99.
+            percentDownload_1 = progressBar.Value = (int)e.Progress;
             lblPercent.Text = e.Progress.ToString("0.00") + " % ";
             lblSpeed.Text = string.Format("{0} MB/s", (e.SpeedInBytes / 1024d / 1024d).ToString("0.00"));
             // Reads httpDownloader, not the sender, for bytes received.
@@ -563,7 +563,7 @@ namespace encoder
 
         private void HttpDownloader_ProgressChanged1(object sender, ProgressChangedEventArgs e)
         {
-            precentDownload_2 = progressBar1.Value = (int)e.Progress;
+            percentDownload_2 = progressBar1.Value = (int)e.Progress;
             lblPercent1.Text = e.Progress.ToString("0.00") + " % ";
             lblSpeed1.Text = string.Format("{0} MB/s", (e.SpeedInBytes / 1024d / 1024d).ToString("0.00"));
             // Slot 2 also reads the received byte count from httpDownloader.
@@ -697,9 +697,9 @@ namespace encoder
         /// call can wait for HttpClient's default timeout. The slug and videoID are not
         /// URL-encoded.
         /// </summary>
-        public async Task callFailed(string sulg, string videoID)
+        public async Task callFailed(string slug, string videoID)
         {
-            string url = "https://mgrencoder.videohost.example/callFaildEncoder?name=g" + sv_name + "&slug=" + sulg + "&videoID=" + videoID;
+            string url = "https://mgrencoder.videohost.example/callFaildEncoder?name=g" + sv_name + "&slug=" + slug + "&videoID=" + videoID;
 
             var proxy = new WebProxy
             {
@@ -954,7 +954,7 @@ namespace encoder
             }
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void btn_reset_storage_Click(object sender, EventArgs e)
         {
             numberStorage = 0;
         }

@@ -143,7 +143,7 @@ namespace Encoder
             }, TaskContinuationOptions.OnlyOnFaulted);
         }
 
-        private void label2_Click(object sender, EventArgs e)
+        private void bigLabel_Click(object sender, EventArgs e)
         {
 
         }
@@ -245,7 +245,7 @@ namespace Encoder
             this.bigLabel.TabIndex = 6;
             this.bigLabel.Text = "エンコード中";
             this.bigLabel.Visible = false;
-            this.bigLabel.Click += new System.EventHandler(this.label2_Click);
+            this.bigLabel.Click += new System.EventHandler(this.bigLabel_Click);
             // 
             // Form1
             // 

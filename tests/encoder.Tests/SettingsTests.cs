@@ -84,7 +84,7 @@ namespace encoder.Tests
                 Ui.Tick(form, "TaskStorage");
                 Assert.Equal("-1", Ui.Get<Label>(form, "lblTaskStorage").Text);
 
-                Ui.Click(form, "button1");
+                Ui.Click(form, "btn_reset_storage");
                 Ui.Tick(form, "TaskStorage");
                 Assert.Equal("0", Ui.Get<Label>(form, "lblTaskStorage").Text);
             }
