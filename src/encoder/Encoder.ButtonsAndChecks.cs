@@ -112,7 +112,7 @@ namespace encoder
             {
                 string proxies = txt_proxy.Text;
                 // Ghi danh sách proxy vào file
-                writer.WriteLine(proxies.ToString());
+                writer.WriteLine(proxies);
 
                 // The line is written to proxy.txt even when empty; the in-memory settings change
                 // only for host:port:user:password input.
@@ -244,8 +244,7 @@ namespace encoder
 
                 if (!string.IsNullOrEmpty(domainText))
                 {
-                    domain = txt_domain.Text;
-                    domain = domain.Replace("https://", "");
+                    domain = domainText.Replace("https://", "");
                 }
             }
         }

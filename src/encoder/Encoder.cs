@@ -199,12 +199,9 @@ namespace encoder
                 {
                     if (numberFile == 1)
                     {
-                        if (numberFile == 1)
-                        {
-                            if (quality == 480) status_encoder480_1 = 4;
-                            if (quality == 720) status_encoder720_1 = 4;
-                            if (quality == 1080) status_encoder1080_1 = 4;
-                        }
+                        if (quality == 480) status_encoder480_1 = 4;
+                        if (quality == 720) status_encoder720_1 = 4;
+                        if (quality == 1080) status_encoder1080_1 = 4;
                     }
                     
                     if (numberFile == 2)
@@ -359,14 +356,14 @@ namespace encoder
                     using (MultipartFormDataContent form = new MultipartFormDataContent())
                     {
                         // Đường dẫn tới tệp cần tải lên
-                        using (FileStream fileStream = new FileStream(string.Format("encoder\\{0}{1}.mp4", originVideo, quality), FileMode.Open, FileAccess.Read))
+                        using (FileStream fileStream = new FileStream(filePath, FileMode.Open, FileAccess.Read))
                         {
                             // Tạo StreamContent từ FileStream
                             StreamContent fileContent = new StreamContent(fileStream);
                             fileContent.Headers.ContentType = MediaTypeHeaderValue.Parse("application/octet-stream");
 
                             // Thêm StreamContent vào MultipartFormDataContent
-                            form.Add(fileContent, "file", string.Format("encoder\\{0}{1}.mp4", originVideo, quality));
+                            form.Add(fileContent, "file", filePath);
                             form.Add(new StringContent(originVideo), "originVideo");
                             form.Add(new StringContent(path), "path");
                             form.Add(new StringContent(quality.ToString()), "quality");
@@ -740,7 +737,6 @@ namespace encoder
                 decimal value = number_name.Value;
                 writetext.WriteLine(value.ToString());
                 lblEncoder.Text = value.ToString();
-                number_name.Value = value;
                 sv_name = value.ToString();
             }
         }
@@ -748,13 +744,11 @@ namespace encoder
         {
             using (StreamReader readtext = new StreamReader("name.txt"))
             {
-                string value = "";
-                value = readtext.ReadLine();
+                string value = readtext.ReadLine();
                 lblEncoder.Text = value;
                 // int.Parse throws on an empty or non-numeric first line, and the value must lie
                 // within number_name's Minimum and Maximum.
-                int d = int.Parse(value);
-                number_name.Value = d;
+                number_name.Value = int.Parse(value);
                 sv_name = value;
             }
         }
@@ -762,8 +756,7 @@ namespace encoder
         {
             using (StreamReader readtext = new StreamReader("proxy.txt"))
             {
-                string value = "";
-                value = readtext.ReadLine();
+                string value = readtext.ReadLine();
                 txt_proxy.Text = value;
                 if (!String.IsNullOrEmpty(value))
                 {
@@ -782,16 +775,14 @@ namespace encoder
         {
             using (StreamReader readtext = new StreamReader("domain.txt"))
             {
-                string value = "";
-                value = readtext.ReadLine();
+                string value = readtext.ReadLine();
                 txt_domain.Text = value;
                 domain = value.Replace("https://", "");
             }
         }
         private void btn_set_task_Click(object sender, EventArgs e)
         {
-            decimal value = number_task.Value;
-            max_task_encoder = (int)value;
+            max_task_encoder = (int)number_task.Value;
             lblMaxTask.Text = max_task_encoder.ToString();
         }
 
@@ -1115,7 +1106,7 @@ namespace encoder
             if ((file == 1 ? processStatus1 : processStatus2) != 2) return;
             int[] qualities = { 480, 720, 1080 };
             int[] status = StatusEncoder(file);
-            for (int i = 0; i < 3; i++)
+            for (int i = 0; i < qualities.Length; i++)
             {
                 if (status[i] == 0 && numberEncoder < max_task_encoder)
                 {
@@ -1230,7 +1221,7 @@ namespace encoder
         {
             int[] qualities = { 480, 720, 1080 };
             int[] status = StatusEncoder(file);
-            for (int i = 0; i < 3; i++)
+            for (int i = 0; i < qualities.Length; i++)
             {
                 if (status[i] == 2) _ = UploadVideo(qualities[i], file);
             }
